@@ -42,9 +42,9 @@ namespace Microsoft.Phone.Controls
                 string type = (string)xaml.Attribute(XamlLoader.Xaml + "Class");
                 page = (PhoneApplicationPage)Activator.CreateInstance(app.GetType(type, true));
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                NavigationFailedEventArgs args = new NavigationFailedEventArgs(e);
+                NavigationFailedEventArgs args = new NavigationFailedEventArgs();
                 if (NavigationFailed != null)
                     NavigationFailed(this, args);
                 if (!args.Handled)

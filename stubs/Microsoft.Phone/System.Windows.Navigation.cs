@@ -26,12 +26,6 @@ namespace System.Windows.Navigation
 
     public class NavigationFailedEventArgs : EventArgs
     {
-        public NavigationFailedEventArgs(Exception exception)
-        {
-            Exception = exception;
-        }
-
-        public Exception Exception { get; private set; }
         public bool Handled { get; set; }
     }
 }

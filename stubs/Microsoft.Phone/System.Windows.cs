@@ -15,12 +15,6 @@ namespace System.Windows
 
     public class ApplicationUnhandledExceptionEventArgs : EventArgs
     {
-        public ApplicationUnhandledExceptionEventArgs(Exception exceptionObject)
-        {
-            ExceptionObject = exceptionObject;
-        }
-
-        public Exception ExceptionObject { get; private set; }
         public bool Handled { get; set; }
     }
 
@@ -58,11 +52,11 @@ namespace System.Windows
         }
 
         /// <summary>
-        /// Hands an exception that nothing caught to the app; returns whether a handler set Handled.
+        /// Tells the app of an exception that nothing caught; returns whether a handler set Handled.
         /// </summary>
-        internal bool OnUnhandledException(Exception exception)
+        internal bool OnUnhandledException()
         {
-            ApplicationUnhandledExceptionEventArgs args = new ApplicationUnhandledExceptionEventArgs(exception);
+            ApplicationUnhandledExceptionEventArgs args = new ApplicationUnhandledExceptionEventArgs();
             if (UnhandledException != null)
                 UnhandledException(this, args);
             return args.Handled;

@@ -46,7 +46,7 @@ static class Program
                 }
                 catch (Exception e)
                 {
-                    if (!app.OnUnhandledException(e))
+                    if (!app.OnUnhandledException())
                     {
                         Console.Error.WriteLine(e);
                         return 1;
