@@ -159,14 +159,14 @@ namespace ticTacToe
             Button cell;
             do
             {
-                // The upper bound is exclusive, so x is 1 to 9. Squares are numbered row by row,
-                // e.g. 5 is the centre.
-                int x = r.Next(1, 10);
+                // The upper bound is exclusive, so square is 1 to 9. Squares are numbered row by
+                // row, e.g. 5 is the centre.
+                int square = r.Next(1, 10);
                 
 
                 // At most 7 marks are on the board here, so at least two squares are free and the
                 // loop ends.
-                switch (x)
+                switch (square)
                 {
                     case 1: cell = space00; break;
                     case 2: cell = space01; break;

@@ -539,30 +539,30 @@ namespace ticTacToe
                 {
                     // Next(1, 10) excludes its upper bound, giving 1 to 9. These map row by row to
                     // the nine squares, e.g. 4 is space10 and 9 is space22.
-                    int heh = r.Next(1, 10);
+                    int square = r.Next(1, 10);
 
-                    if (heh == 1)
+                    if (square == 1)
                         sp = space00;
                     else
-                    if (heh == 2)
+                    if (square == 2)
                         sp = space01;
                     else
-                    if (heh == 3)
+                    if (square == 3)
                         sp = space02;
                     else
-                    if (heh == 4)
+                    if (square == 4)
                         sp = space10;
                     else
-                    if (heh == 5)
+                    if (square == 5)
                         sp = space11;
                     else
-                    if (heh == 6)
+                    if (square == 6)
                         sp = space12;
                     else
-                    if (heh == 7)
+                    if (square == 7)
                         sp = space20;
                     else
-                    if (heh == 8)
+                    if (square == 8)
                         sp = space21;
                     else
                         sp = space22;

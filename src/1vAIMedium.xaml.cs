@@ -216,8 +216,8 @@ namespace ticTacToe
                         {
                             // Next(1, 10) yields 1 to 9, one value per square in row-major order,
                             // so the default branch is never taken.
-                            int a = r.Next(1, 10);
-                            switch (a)
+                            int square = r.Next(1, 10);
+                            switch (square)
                             {
                                 case 1:
                                     {
